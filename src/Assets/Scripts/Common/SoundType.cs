@@ -1,0 +1,6 @@
+public enum SoundType
+{
+    Crunch,
+    Fork,
+    Burp
+}

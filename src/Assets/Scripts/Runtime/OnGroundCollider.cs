@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class OnGroundCollider : MonoBehaviour
+{
+    public string GroundTag = "Ground";
+
+    public List<GameObject> collidingGroundGameObjects = new List<GameObject>();
+
+    private Collider2D onGroundCollder;
+
+    protected virtual void Awake()
+    {
+        onGroundCollder = GetComponent<Collider2D>();
+    }
+
+    public bool IsOnGround()
+    {
+        return collidingGroundGameObjects.Count > 0;
+    }
+
+    protected virtual void OnTriggerEnter2D(Collider2D collider)
+    {
+        if (collider.gameObject.tag == GroundTag)
+        {
+            collidingGroundGameObjects.Add(collider.gameObject);
+        }
+    }
+
+    protected virtual void OnTriggerExit2D(Collider2D collider)
+    {
+        if (collider.gameObject.tag == GroundTag)
+        {
+            collidingGroundGameObjects.Remove(collider.gameObject);
+        }
+    }
+}
