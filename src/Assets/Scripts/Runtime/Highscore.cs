@@ -13,6 +13,7 @@ public class Highscore : MonoBehaviour
     public Text Name;
     public Button SubmitButton;
     public Button MenuButton;
+    public string ScoreboardUrl = "https://scores.example/40/scoreboard.php";
 
     // Use this for initialization
     void Start()
@@ -53,7 +54,7 @@ public class Highscore : MonoBehaviour
 
     private IEnumerator SetHighscore()
     {
-        UnityWebRequest www = UnityWebRequest.Get("https://scores.example/40/scoreboard.php?name=" + WWW.EscapeURL(Name.text) + "&score=" + Game.Instance.Highscore + "&key=YOUR_SCOREBOARD_KEY");
+        UnityWebRequest www = UnityWebRequest.Get(ScoreboardUrl + "?name=" + WWW.EscapeURL(Name.text) + "&score=" + Game.Instance.Highscore + "&key=YOUR_SCOREBOARD_KEY");
         yield return www.Send();
 
         if (www.isError || www.error != null)
@@ -73,7 +74,7 @@ public class Highscore : MonoBehaviour
 
     private IEnumerator GetHighscores()
     {
-        UnityWebRequest www = UnityWebRequest.Get("https://scores.example/40/scoreboard.php");
+        UnityWebRequest www = UnityWebRequest.Get(ScoreboardUrl);
         yield return www.Send();
 
         if(www.isError || www.error != null)

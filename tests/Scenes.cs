@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Scenes
+{
+    public static readonly string Nowhere = $"http://127.0.0.1:{FreePort()}/";
+
+    public static int FreePort()
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        return port;
+    }
+
+    public static void Open(string scene, string scoreboardUrl = null)
+    {
+        Engine.Objects.Clear();
+        Engine.Quit = false;
+        Input.Axes.Clear();
+        Input.Keys.Clear();
+        Host.Start(scoreboardUrl ?? Nowhere);
+        if (scene != "Menu")
+        {
+            Engine.Load(scene);
+        }
+    }
+
+    public static void Do(params string[] lines)
+    {
+        foreach (var line in lines)
+        {
+            Host.Command(line);
+        }
+    }
+
+    public static GameObject One(string name) => Host.Find(name).Single();
+
+    public static string Text(string name) => One(name).GetComponent<Text>().text;
+
+    public static StringWriter Capture()
+    {
+        var output = new StringWriter();
+        Console.SetOut(output);
+        return output;
+    }
+
+    public static List<GameObject> FriesOnPlate()
+    {
+        Do("enter Activator Player", "run 1.5", "exit Activator Player", "enter PlateTrigger Fries");
+        return Host.Find("Fries");
+    }
+}
