@@ -1,4 +1,4 @@
-// The host's part, done in Unity by the editor's scene files and input devices: builds the four scenes in code and reads input lines.
+// The host's part, done in Unity by scene files and input devices: builds the scenes in code and reads input lines.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -44,14 +44,7 @@ public static class Host
                 Input.Axes["Horizontal"] = float.Parse(words[1]);
                 break;
             case "space":
-                if (words[1] == "1")
-                {
-                    Input.Keys.Add(KeyCode.Space);
-                }
-                else
-                {
-                    Input.Keys.Remove(KeyCode.Space);
-                }
+                Input.Keys[KeyCode.Space] = words[1] == "1";
                 break;
             case "mouse":
                 Input.mousePosition = new Vector3(float.Parse(words[1]), float.Parse(words[2]), 0);

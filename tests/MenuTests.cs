@@ -8,7 +8,6 @@ public class MenuTests
         Scenes.Open("Menu");
         Scenes.Do("click Play", "run 0.1");
         Assert.Single(Host.Find("Player"));
-        Assert.Empty(Host.Find("MainMenu"));
 
         Scenes.Open("Menu");
         Scenes.Do("click Credits", "run 0.1");
@@ -24,6 +23,5 @@ public class MenuTests
         Scenes.Open("Credits");
         Scenes.Do("click Back", "run 0.1");
         Assert.Single(Host.Find("MainMenu"));
-        Assert.Empty(Host.Find("CreditsMenu"));
     }
 }

@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -12,24 +14,27 @@ using Xunit;
 
 static class Scenes
 {
-    public static readonly string Nowhere = $"http://127.0.0.1:{FreePort()}/";
+    public static readonly string Scoreboard = StartScoreboard();
 
-    public static int FreePort()
+    private static string StartScoreboard()
     {
         var probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
-        var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        var url = $"http://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/";
         probe.Stop();
-        return port;
+        var server = Assembly.Load("Scoreboard").EntryPoint;
+        new Thread(() => server.Invoke(null, new object[] { new[] { url } })) { IsBackground = true }.Start();
+        Thread.Sleep(500);
+        return url + "40/scoreboard.php";
     }
 
-    public static void Open(string scene, string scoreboardUrl = null)
+    public static void Open(string scene)
     {
         Engine.Objects.Clear();
         Engine.Quit = false;
         Input.Axes.Clear();
         Input.Keys.Clear();
-        Host.Start(scoreboardUrl ?? Nowhere);
+        Host.Start(Scoreboard);
         if (scene != "Menu")
         {
             Engine.Load(scene);

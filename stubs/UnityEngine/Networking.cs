@@ -3,38 +3,37 @@ using System;
 using System.Net.Http;
 using System.Text;
 
-namespace UnityEngine.Networking
+namespace UnityEngine.Networking;
+
+public class UnityWebRequest
 {
-    public class UnityWebRequest
+    private static readonly HttpClient client = new HttpClient();
+    private string url;
+
+    public bool isError;
+    public string error;
+    public DownloadHandler downloadHandler = new DownloadHandler();
+
+    public static UnityWebRequest Get(string uri) => new UnityWebRequest { url = uri };
+
+    public object Send()
     {
-        private static readonly HttpClient client = new HttpClient();
-        private string url;
-
-        public bool isError;
-        public string error;
-        public DownloadHandler downloadHandler = new DownloadHandler();
-
-        public static UnityWebRequest Get(string uri) => new UnityWebRequest { url = uri };
-
-        public object Send()
+        try
         {
-            try
-            {
-                downloadHandler.data = client.GetByteArrayAsync(url).Result;
-            }
-            catch (Exception e)
-            {
-                isError = true;
-                error = e.GetBaseException().Message;
-            }
-            return null;
+            downloadHandler.data = client.GetByteArrayAsync(url).Result;
         }
+        catch (Exception e)
+        {
+            isError = true;
+            error = e.GetBaseException().Message;
+        }
+        return null;
     }
+}
 
-    public class DownloadHandler
-    {
-        public byte[] data;
+public class DownloadHandler
+{
+    public byte[] data;
 
-        public string text => Encoding.UTF8.GetString(data);
-    }
+    public string text => Encoding.UTF8.GetString(data);
 }
