@@ -31,6 +31,7 @@ static class Scenes
     public static void Open(string scene)
     {
         Engine.Objects.Clear();
+        Engine.Coroutines.Clear();
         Engine.Quit = false;
         Input.Axes.Clear();
         Input.Keys.Clear();

@@ -18,11 +18,7 @@ public record struct Vector2(float x, float y)
         }
     }
 
-    public static Vector2 Lerp(Vector2 a, Vector2 b, float t)
-    {
-        t = Mathf.Clamp(t, 0, 1);
-        return new Vector2(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t);
-    }
+    public static Vector2 Lerp(Vector2 a, Vector2 b, float t) => Vector3.Lerp(a, b, t);
 
     public override string ToString() => $"({x}, {y})";
 
@@ -38,8 +34,7 @@ public record struct Vector3(float x, float y, float z)
 
     public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
     {
-        t = Mathf.Clamp(t, 0, 1);
-        return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
+        return new Vector3(Mathf.Lerp(a.x, b.x, t), Mathf.Lerp(a.y, b.y, t), Mathf.Lerp(a.z, b.z, t));
     }
 
     public override string ToString() => $"({x}, {y}, {z})";
@@ -59,8 +54,7 @@ public record struct Quaternion(float x, float y, float z, float w)
 
     public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
     {
-        t = Mathf.Clamp(t, 0, 1);
-        var q = new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t);
+        var q = new Quaternion(Mathf.Lerp(a.x, b.x, t), Mathf.Lerp(a.y, b.y, t), Mathf.Lerp(a.z, b.z, t), Mathf.Lerp(a.w, b.w, t));
         var length = (float)Math.Sqrt(q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);
         return new Quaternion(q.x / length, q.y / length, q.z / length, q.w / length);
     }
