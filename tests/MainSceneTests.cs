@@ -108,6 +108,11 @@ public class MainSceneTests
         Scenes.Do("run 1");
         Assert.Equal(100 * wanted, Game.Instance.Highscore);
         Assert.Equal(fries - wanted, Host.Find("Fries").Count);
+        while (customer.WantedFries == 0)
+        {
+            Scenes.Do("run 0.02");
+        }
+        Assert.Equal(0, customer.timeWaiting);
     }
 
     [Fact]

@@ -88,6 +88,7 @@ class Customer : MonoBehaviour
             if(WantedFries == 0)
             {
                 WantedFries = Random.Range(MinWantedFries, MaxWantedFries);
+                timeWaiting = 0;
             }
         }
     }
