@@ -66,7 +66,7 @@ public class MainSceneTests
         Assert.All(fries, f => Assert.Same(plate.transform, f.transform.parent));
         Assert.Null(Scenes.One("Ground").transform.parent);
         Scenes.Do("exit PlateTrigger Fries");
-        Assert.Empty(plate.onPlateContorller.GetAllGameObjectsOnPlate());
+        Assert.Empty(plate.onPlateController.GetAllGameObjectsOnPlate());
         Assert.All(fries, f => Assert.Null(f.transform.parent));
     }
 

@@ -63,7 +63,7 @@ class Customer : MonoBehaviour
         {
             yield return new WaitForSeconds(1);
 
-            var subtracted = System.Math.Min(System.Math.Min(PlayerController.Instance.plate.onPlateContorller.GetAllGameObjectsOnPlate().Count, FriesEatPerSecond), WantedFries);
+            var subtracted = System.Math.Min(System.Math.Min(PlayerController.Instance.plate.onPlateController.GetAllGameObjectsOnPlate().Count, FriesEatPerSecond), WantedFries);
 
             Game.Instance.Highscore += 100 * subtracted;
             WantedFries -= subtracted;

@@ -7,11 +7,11 @@ public class OnGroundCollider : MonoBehaviour
 
     public List<GameObject> collidingGroundGameObjects = new List<GameObject>();
 
-    private Collider2D onGroundCollder;
+    private Collider2D onGroundCollider;
 
     protected virtual void Awake()
     {
-        onGroundCollder = GetComponent<Collider2D>();
+        onGroundCollider = GetComponent<Collider2D>();
     }
 
     public bool IsOnGround()

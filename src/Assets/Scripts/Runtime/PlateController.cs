@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class PlateController : MonoBehaviour
 {
-    public OnPlateController onPlateContorller;
+    public OnPlateController onPlateController;
     public Vector2 InputScale = new Vector2(0.2f, 0.2f);
     public float LocalPositionLerp = 3;
 
@@ -14,13 +14,13 @@ public class PlateController : MonoBehaviour
 
     protected virtual void Awake()
     {
-        onPlateContorller = GetComponentInChildren<OnPlateController>();
+        onPlateController = GetComponentInChildren<OnPlateController>();
         desiredRotation = this.transform.rotation;
     }
 
-    public void ApplyFoceToCollectedObjects(Vector2 force)
+    public void ApplyForceToCollectedObjects(Vector2 force)
     {
-        foreach(var g in onPlateContorller.GetAllGameObjectsOnPlate())
+        foreach(var g in onPlateController.GetAllGameObjectsOnPlate())
         {
             g.GetComponent<Rigidbody2D>().AddForce(force);
         }
@@ -28,13 +28,13 @@ public class PlateController : MonoBehaviour
 
     public void RemoveFries(int count)
     {
-        var allFries = onPlateContorller.GetAllGameObjectsOnPlate().ToArray();
+        var allFries = onPlateController.GetAllGameObjectsOnPlate().ToArray();
 
         for (int i = 0; i < count; i++)
         {
             var fries = allFries[i];
             Destroy(fries);
-            onPlateContorller.RemoveFromPlate(fries);
+            onPlateController.RemoveFromPlate(fries);
         }
     }
 

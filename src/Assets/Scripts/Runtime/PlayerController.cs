@@ -76,7 +76,7 @@ public class PlayerController : MonoBehaviour
         {
             rb.velocity += Vector2.up * JumpForce * Time.fixedDeltaTime;
 
-            foreach(var g in plate.onPlateContorller.GetAllGameObjectsOnPlate())
+            foreach(var g in plate.onPlateController.GetAllGameObjectsOnPlate())
             {
                 g.GetComponent<Rigidbody2D>().velocity += Vector2.up * JumpForce * Time.fixedDeltaTime;
             }
@@ -86,7 +86,7 @@ public class PlayerController : MonoBehaviour
 
         this.transform.Translate(speed * Time.fixedDeltaTime);
         force += speed;
-        plate.ApplyFoceToCollectedObjects(force * 0.1f);
+        plate.ApplyForceToCollectedObjects(force * 0.1f);
 
         animator.SetFloat("WalkSpeed", Mathf.Abs(speed.x));
 
