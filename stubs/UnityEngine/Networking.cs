@@ -33,7 +33,7 @@ public class UnityWebRequest
 
 public class DownloadHandler
 {
-    public byte[] data;
+    internal byte[] data;
 
     public string text => Encoding.UTF8.GetString(data);
 }

@@ -53,7 +53,7 @@ class Customer : MonoBehaviour
             var loseSatisfaction = timeFactor * CustomerSatisfactionLossPerSecond;
             
             Game.Instance.CustomerSatisfaction -= loseSatisfaction * Time.fixedDeltaTime;
-            timeWaiting += 1 * Time.fixedDeltaTime;
+            timeWaiting += Time.fixedDeltaTime;
         }
     }
 

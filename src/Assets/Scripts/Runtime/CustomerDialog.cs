@@ -14,7 +14,7 @@ class CustomerDialog : Dialog
     {
         if (Customer.WantedFries == 0)
         {
-            TextField.text = $"I don't need anything at the moment.";
+            TextField.text = "I don't need anything at the moment.";
 
             TriggerHide.GetComponent<SpriteRenderer>().material.color = SatisfiedColor;
         }

@@ -68,7 +68,6 @@ public class Highscore : MonoBehaviour
             Destroy(SubmitButton.gameObject);
             Destroy(Name.gameObject.transform.parent.gameObject);
             DisplayScores(www.downloadHandler.text);
-            byte[] results = www.downloadHandler.data;
         }
     }
 
@@ -87,8 +86,6 @@ public class Highscore : MonoBehaviour
             Debug.Log(www.downloadHandler.text);
 
             DisplayScores(www.downloadHandler.text);
-
-            byte[] results = www.downloadHandler.data;
         }
     }
 }
