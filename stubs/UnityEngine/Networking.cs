@@ -1,7 +1,6 @@
 // Stand-in for Unity's web requests: a real HTTP GET, done when the request is sent.
 using System;
 using System.Net.Http;
-using System.Text;
 
 namespace UnityEngine.Networking;
 
@@ -20,7 +19,7 @@ public class UnityWebRequest
     {
         try
         {
-            downloadHandler.data = client.GetByteArrayAsync(url).Result;
+            downloadHandler.text = client.GetStringAsync(url).Result;
         }
         catch (Exception e)
         {
@@ -33,7 +32,5 @@ public class UnityWebRequest
 
 public class DownloadHandler
 {
-    internal byte[] data;
-
-    public string text => Encoding.UTF8.GetString(data);
+    public string text;
 }
